@@ -2458,7 +2458,7 @@ namespace Database_Storage_Analyzer
         private void MainForm_Load(object sender, EventArgs e)
         {
             // Remove all tabs except Intro
-            foreach (TabPage t in mainTab.TabPages)
+            foreach (TabPage t in new ArrayList(mainTab.TabPages))
             {
                 // Only the intro remains. Later pages are added by OpenNextTab as the user moves
                 // forward.
