@@ -1,11 +1,10 @@
 // Stand-in for Crystal Reports (report engine and viewer, which can't be had here): the report
 // keeps its formula fields' texts and its data source; the viewer shows the formula values and the
-// data source's rows, and prints that page through a print preview, as there is no printer here.
+// data source's rows, and prints that page to a print preview window, as there is no printer here.
 using System;
 using System.Collections.ObjectModel;
 using System.Data;
 using System.Drawing;
-using System.Drawing.Printing;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
@@ -134,26 +133,33 @@ namespace CrystalDecisions.Windows.Forms
             return text.ToString();
         }
 
-        //There is no printer here: the page goes to a print preview, from which it can be printed.
+        //There is no printer here: the pages are drawn as a printer would print them and shown in a
+        //print preview window.
         public void PrintReport()
         {
             string[] lines = Render().Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
-            int next = 0;
-            PrintDocument document = new PrintDocument();
-            document.BeginPrint += delegate { next = 0; };
-            document.PrintPage += delegate(object sender, PrintPageEventArgs e)
+            StringFormat tabs = new StringFormat();
+            tabs.SetTabStops(0, new float[] { 130 });
+            using (Form preview = new Form())
             {
-                float y = e.MarginBounds.Top;
-                while (next < lines.Length && y < e.MarginBounds.Bottom)
+                preview.Text = "Print preview";
+                preview.AutoScroll = true;
+                preview.Size = new Size(900, 700);
+                for (int first = 0, top = 0; first < lines.Length; first += 60, top += 1110)
                 {
-                    e.Graphics.DrawString(lines[next++], page.Font, Brushes.Black, e.MarginBounds.Left, y);
-                    y += page.Font.GetHeight(e.Graphics);
+                    Bitmap sheet = new Bitmap(850, 1100);
+                    using (Graphics g = Graphics.FromImage(sheet))
+                    {
+                        g.Clear(Color.White);
+                        for (int i = first; i < lines.Length && i < first + 60; i++)
+                            g.DrawString(lines[i], page.Font, Brushes.Black, new PointF(75, 75 + (i - first) * 15), tabs);
+                    }
+                    PictureBox picture = new PictureBox();
+                    picture.Image = sheet;
+                    picture.Size = sheet.Size;
+                    picture.Location = new Point(0, top);
+                    preview.Controls.Add(picture);
                 }
-                e.HasMorePages = next < lines.Length;
-            };
-            using (PrintPreviewDialog preview = new PrintPreviewDialog())
-            {
-                preview.Document = document;
                 preview.ShowDialog(this);
             }
         }
