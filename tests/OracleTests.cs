@@ -1,0 +1,101 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Database_Storage_Analyzer.Tests
+{
+    //Jobs 7 and 8 on Oracle, through the OracleClient stand-in; the service name is the PostgreSQL
+    //database and the port PostgreSQL's.
+    [Collection("database")]
+    public class OracleTests
+    {
+        private static void ConnectOracle(Wizard wizard, string password)
+        {
+            wizard.Raise("introNext_Click");
+            wizard.Raise("aboutNext_Click");
+            wizard.Get<ComboBox>("dataserver").SelectedIndex = 1;
+            wizard.Get<TextBox>("port").Text = "5432";
+            wizard.Get<TextBox>("username").Text = TestDatabase.User;
+            wizard.Get<TextBox>("password").Text = password;
+            wizard.Get<ComboBox>("databases").Text = TestDatabase.Name;
+            wizard.Raise("connectionNext_Click");
+        }
+
+        private static Oracle Connect()
+        {
+            Oracle oracle = new Oracle(TestDatabase.Name, TestDatabase.User, TestDatabase.Password, "localhost", "5432");
+            Assert.Null(oracle.ConnectionError);
+            return oracle;
+        }
+
+        [Fact]
+        public void ConnectingByServiceNameShowsTheTablesAndSize()
+        {
+            using (Wizard wizard = new Wizard())
+            {
+                ConnectOracle(wizard, TestDatabase.Password);
+                Assert.Empty(wizard.Dialogs);
+                Assert.Equal("Connected to ANALYZER_TEST", wizard.Get<ToolStripStatusLabel>("statusLabel").Text);
+                Assert.Equal("Analysis and Report Options", wizard.Page);
+                Assert.Equal("5", wizard.Text("tablesNumberLabel"));
+                long size = Convert.ToInt64(TestDatabase.Scalar("SELECT pg_database_size(current_database())"));
+                Assert.Equal(wizard.Call("BytesToWords", size), wizard.Text("dbsizeLabel"));
+            }
+        }
+
+        [Fact]
+        public void AWrongPasswordAndTheDatabaseListAreRefused()
+        {
+            using (Wizard wizard = new Wizard())
+            {
+                ConnectOracle(wizard, "wrong");
+                Assert.StartsWith("Connection Error: 28P01: password authentication failed", wizard.Dialogs[0]);
+                Assert.Equal("Not connected", wizard.Get<ToolStripStatusLabel>("statusLabel").Text);
+                Assert.Equal("Connection details", wizard.Page);
+
+                wizard.Raise("databases_DropDown");
+                Assert.Equal("Info: Automatic list of databases is available for SQL Server only.", wizard.Dialogs[1]);
+            }
+        }
+
+        [Fact]
+        public void AnalysisRatesTheAnalyzedTablesAndGivesTheOthersZeroRows()
+        {
+            using (Wizard wizard = new Wizard())
+            {
+                ConnectOracle(wizard, TestDatabase.Password);
+                AnalysisTests.Analyze(wizard, 0);
+                long pages = Convert.ToInt64(TestDatabase.Scalar("SELECT relpages FROM pg_class WHERE relname = 'notes'"));
+                object[] notes = AnalysisTests.Row(wizard, "PUBLIC.NOTES");
+                Assert.Equal((int)(pages * 8192 / 1024), notes[1]);
+                Assert.InRange((int)notes[2], 1, 99);
+                Assert.Equal(true, notes[5]);
+                Assert.Equal(new object[] { "PUBLIC.FRESH", 0, 0, 0, 0, false }, AnalysisTests.Row(wizard, "PUBLIC.FRESH"));
+                Assert.Equal("5", wizard.Text("analysisTables"));
+
+                wizard.Raise("analysisNext_Click");
+                wizard.Raise("backupNext_Click");
+                Assert.Contains("You're using Disk", wizard.Text("backupAdvice"));
+            }
+        }
+
+        [Fact]
+        public void TableSizeComesFromTheStatistics()
+        {
+            Oracle oracle = Connect();
+            long rows = Convert.ToInt64(TestDatabase.Scalar("SELECT reltuples FROM pg_class WHERE relname = 'notes'"));
+            long width = Convert.ToInt64(TestDatabase.Scalar("SELECT sum(avg_width) FROM pg_stats WHERE tablename = 'notes'"));
+            Assert.Equal(rows * width + 10, oracle.TableDataSize("PUBLIC.NOTES"));
+            Assert.Equal(10, oracle.TableDataSize("PUBLIC.FRESH"));
+            Assert.Equal(0, oracle.TableReservedSize("PUBLIC.FRESH"));
+        }
+
+        [Fact]
+        public void TopTablesPutTablesWithoutStatisticsFirstThenTheLargest()
+        {
+            Oracle oracle = Connect();
+            Assert.Equal(new List<string> { "PUBLIC.FRESH", "PUBLIC.NOTES", "SALES.LEDGER" }, oracle.TopTables(3));
+        }
+    }
+}
