@@ -22,16 +22,18 @@ namespace Database_Storage_Analyzer
             }
         }
 
-        //One row per analyzed table; the column order is the order AddMainTableRow takes.
+        //One row per analyzed table; the column order is the order AddMainTableRow takes. The sizes
+        //and the rate take whatever is typed in the grid, which MainForm.DataGrid_CellEndEdit reads
+        //as numbers and reports as an editing error when they are not.
         public class MainTableDataTable : DataTable
         {
             public MainTableDataTable() : base("MainTable")
             {
                 Columns.Add("Table", typeof(string));
-                Columns.Add("Current Size (KB)", typeof(int));
-                Columns.Add("Compression Rate (%)", typeof(int));
-                Columns.Add("Compressed Size (KB)", typeof(int));
-                Columns.Add("Savings (KB)", typeof(int));
+                Columns.Add("Current Size (KB)", typeof(object));
+                Columns.Add("Compression Rate (%)", typeof(object));
+                Columns.Add("Compressed Size (KB)", typeof(object));
+                Columns.Add("Savings (KB)", typeof(object));
                 Columns.Add("Recommended", typeof(bool));
             }
 

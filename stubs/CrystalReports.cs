@@ -133,25 +133,25 @@ namespace CrystalDecisions.Windows.Forms
             return text.ToString();
         }
 
-        //There is no printer here: the pages are drawn as a printer would print them and shown in a
-        //print preview window.
+        //There is no printer here: the pages are drawn as a printer would print them, in landscape,
+        //and shown in a print preview window.
         public void PrintReport()
         {
             string[] lines = Render().Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
             StringFormat tabs = new StringFormat();
-            tabs.SetTabStops(0, new float[] { 130 });
+            tabs.SetTabStops(0, new float[] { 150 });
             using (Form preview = new Form())
             {
                 preview.Text = "Print preview";
                 preview.AutoScroll = true;
-                preview.Size = new Size(900, 700);
-                for (int first = 0, top = 0; first < lines.Length; first += 60, top += 1110)
+                preview.Size = new Size(1150, 700);
+                for (int first = 0, top = 0; first < lines.Length; first += 45, top += 860)
                 {
-                    Bitmap sheet = new Bitmap(850, 1100);
+                    Bitmap sheet = new Bitmap(1100, 850);
                     using (Graphics g = Graphics.FromImage(sheet))
                     {
                         g.Clear(Color.White);
-                        for (int i = first; i < lines.Length && i < first + 60; i++)
+                        for (int i = first; i < lines.Length && i < first + 45; i++)
                             g.DrawString(lines[i], page.Font, Brushes.Black, new PointF(75, 75 + (i - first) * 15), tabs);
                     }
                     PictureBox picture = new PictureBox();

@@ -151,9 +151,10 @@ namespace Database_Storage_Analyzer.Tests
                 Assert.Equal(true, Row(wizard, "public.notes")[5]);
                 Assert.Empty(wizard.Dialogs);
 
-                //An emptied cell holds no number.
-                grid.Rows[index].Cells[2].Value = DBNull.Value;
-                wizard.Call("DataGrid_CellEndEdit", grid, new DataGridViewCellEventArgs(2, index));
+                grid.CurrentCell = grid.Rows[index].Cells[1];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "abc";
+                grid.EndEdit();
                 Assert.StartsWith("Editing error: ", wizard.Dialogs.Single());
             }
         }
