@@ -147,8 +147,12 @@ namespace Database_Storage_Analyzer.Tests
                 Assert.Equal(new object[] { "public.notes", size, 19, size * 81 / 100, size - size * 81 / 100, false }, Row(wizard, "public.notes"));
 
                 grid.Rows[index].Cells[2].Value = 20;
+                grid.Rows[index].Cells[1].Value = 3072;
                 wizard.Call("DataGrid_CellEndEdit", grid, new DataGridViewCellEventArgs(2, index));
                 Assert.Equal(true, Row(wizard, "public.notes")[5]);
+                grid.Rows[index].Cells[1].Value = 3071;
+                wizard.Call("DataGrid_CellEndEdit", grid, new DataGridViewCellEventArgs(1, index));
+                Assert.Equal(false, Row(wizard, "public.notes")[5]);
                 Assert.Empty(wizard.Dialogs);
 
                 grid.CurrentCell = grid.Rows[index].Cells[1];
@@ -184,17 +188,19 @@ namespace Database_Storage_Analyzer.Tests
                 long size = new SQLServer(TestDatabase.Name, TestDatabase.User, TestDatabase.Password, "localhost", "1433", "SQL Server").DBSize();
                 string saved = wizard.Text("analysisCompression").TrimEnd('%');
                 double rate = double.Parse(saved);
+                //Copies kept: months times backups a month, rounded to even, twice for disk and tape.
                 var choices = new[] {
-                    new { Disk = true, Tape = false, Copies = 14, Advice = "You're using Disk" },
-                    new { Disk = true, Tape = true, Copies = 28, Advice = "You're using Tape and Disk" },
-                    new { Disk = false, Tape = true, Copies = 14, Advice = "You're using Tape as" },
-                    new { Disk = false, Tape = false, Copies = 0, Advice = "You're not backing up" } };
+                    new { Frequency = "Weekly", Months = 3, Disk = true, Tape = false, Copies = 14, Advice = "You're using Disk" },
+                    new { Frequency = "Daily", Months = 3, Disk = true, Tape = true, Copies = 180, Advice = "You're using Tape and Disk" },
+                    new { Frequency = "Biweekly", Months = 3, Disk = false, Tape = true, Copies = 7, Advice = "You're using Tape as" },
+                    new { Frequency = "Weekly", Months = 1, Disk = false, Tape = true, Copies = 4, Advice = "You're using Tape as" },
+                    new { Frequency = "Monthly", Months = 3, Disk = false, Tape = false, Copies = 0, Advice = "You're not backing up" } };
                 foreach (var choice in choices)
                 {
                     wizard.Raise("analysisNext_Click");
                     Assert.Equal("Backup Information", wizard.Page);
-                    wizard.Get<ComboBox>("frequency").SelectedItem = "Weekly";
-                    wizard.Get<NumericUpDown>("retention").Value = 3;
+                    wizard.Get<ComboBox>("frequency").SelectedItem = choice.Frequency;
+                    wizard.Get<NumericUpDown>("retention").Value = choice.Months;
                     wizard.Get<CheckBox>("checkDisk").Checked = choice.Disk;
                     wizard.Get<CheckBox>("checkTape").Checked = choice.Tape;
                     wizard.Raise("backupNext_Click");
