@@ -285,7 +285,8 @@ namespace Database_Storage_Analyzer
             string RS = "";
             
 
-            string SQL = "select * from " + table + " SAMPLE(" + percentage + ")";
+            // SAMPLE takes a percent of the rows, and SampleSize gives a fraction.
+            string SQL = "select * from " + table + " SAMPLE(" + percentage * 100 + ")";
 
 
             OracleCommand cmd = new OracleCommand(SQL, _connection);

@@ -92,6 +92,15 @@ namespace Database_Storage_Analyzer.Tests
         }
 
         [Fact]
+        public void SamplesTakeTheirShareOfTheRows()
+        {
+            Oracle oracle = Connect();
+            Assert.Equal(0.3, oracle.SampleSize("PUBLIC.CODES"));
+            //About half of 2000 codes of 32 characters, two bytes a character.
+            Assert.InRange(oracle.RandomSample("PUBLIC.CODES", 0.5).Length, 850 * 64, 1150 * 64);
+        }
+
+        [Fact]
         public void TopTablesPutTablesWithoutStatisticsFirstThenTheLargest()
         {
             Oracle oracle = Connect();
