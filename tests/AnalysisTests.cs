@@ -242,8 +242,10 @@ namespace Database_Storage_Analyzer.Tests
 
                 wizard.Raise("reportPrint_Click");
                 Assert.Equal("Print preview: ", wizard.Dialogs.Single());
-                wizard.Raise("reportBack_Click");
-                Assert.Equal("Backup Analysis", wizard.Page);
+                wizard.Call("OpenNextTab");
+                Assert.Equal("Introduction", wizard.Page);
+                wizard.Raise("introNext_Click");
+                Assert.Equal("About you", wizard.Page);
             }
         }
     }
