@@ -26,7 +26,7 @@ SET ROLE :"user";
 CREATE TABLE IF NOT EXISTS orders AS
     SELECT i AS id, 'Order ' || i || ' shipped to customer ' || i % 50 || ' in good condition' AS note FROM generate_series(1, 60000) i;
 CREATE TABLE IF NOT EXISTS codes AS SELECT i AS id, md5(i::text) AS code FROM generate_series(1, 500) i;
-ANALYZE orders, codes;
+VACUUM ANALYZE orders, codes;
 SQL
 
 dotnet build "$here/TdsServer" -nologo -v q

@@ -92,7 +92,9 @@ namespace Database_Storage_Analyzer.Tests
             Assert.Equal((long)(megabytes * 1024 * 1024), server.DBSize());
             long kilobytes = Convert.ToInt64(TestDatabase.Scalar("SELECT pg_total_relation_size('public.notes') / 1024"));
             Assert.Equal(kilobytes * 1024, server.TableReservedSize("[public].[notes]"));
-            Assert.Equal(kilobytes * 1024, server.TableDataSize("[public].[notes]"));
+            //The data is the table less its free space and visibility maps.
+            long data = Convert.ToInt64(TestDatabase.Scalar("SELECT (pg_table_size(t) - pg_relation_size(t, 'fsm') - pg_relation_size(t, 'vm')) / 1024 FROM CAST('public.notes' AS regclass) t"));
+            Assert.Equal(data * 1024, server.TableDataSize("[public].[notes]"));
         }
 
         [Fact]

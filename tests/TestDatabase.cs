@@ -6,11 +6,12 @@ namespace Database_Storage_Analyzer.Tests
 {
     //A PostgreSQL database of the tests' own, made anew for each run, seen by the program through the
     //stand-ins as the SQL Server database and the Oracle service "analyzer_test":
-    //  public.notes   about 5 MB of repetitive text, analyzed
-    //  sales.ledger   about 1 MB, analyzed
-    //  public.codes   2000 md5 codes of 32 characters, analyzed
-    //  public.fresh   1000 rows never analyzed (no statistics)
-    //  public.empty   no rows, analyzed
+    //  public.notes   about 5 MB of repetitive text
+    //  sales.ledger   about 1 MB
+    //  public.codes   2000 md5 codes of 32 characters
+    //  public.empty   no rows
+    //  public.fresh   1000 rows, never analyzed (no statistics)
+    //All but fresh are vacuumed and analyzed, so that no autovacuum changes their sizes meanwhile.
     public class TestDatabase
     {
         public const string Name = "analyzer_test", User = "analyst", Password = "analyst";
@@ -29,7 +30,7 @@ namespace Database_Storage_Analyzer.Tests
                 Run(test, "CREATE TABLE sales.ledger AS SELECT i AS id, 'Ledger line ' || i AS line FROM generate_series(1, 20000) i");
                 Run(test, "CREATE TABLE codes AS SELECT md5(i::text) AS code FROM generate_series(1, 2000) i");
                 Run(test, "CREATE TABLE empty (id int)");
-                Run(test, "ANALYZE notes, sales.ledger, codes, empty");
+                Run(test, "VACUUM ANALYZE notes, sales.ledger, codes, empty");
                 Run(test, "CREATE TABLE fresh (id int, word text) WITH (autovacuum_enabled = false)");
                 Run(test, "INSERT INTO fresh SELECT i, 'word ' || i FROM generate_series(1, 1000) i");
             }
