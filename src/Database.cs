@@ -5,6 +5,7 @@ using System.Text;
 using System.Data;
 using System.Data.SqlClient;
 using System.Data.OracleClient;
+using System.Globalization;
 
 //The entire system regards numbers as Int64, strings, and booleans; that means the other types only exist in the database.
 
@@ -169,13 +170,13 @@ namespace Database_Storage_Analyzer
             // The size is (blocks + empty_blocks) × the tablespace block size; for example, (100 +
             // 28) × 8192 = 1,048,576. No matching row gives 0 through the null conversion.
             string SQL = "select (u.blocks + u.empty_blocks) * t.block_size bytes" + "\r\n" +
-                         "                             from dba_tables u, dba_tablespaces t " + "\r\n" +
-                         "                             where u.table_name = :tab and u.owner = :ownr " + "\r\n" +
+                         "                             from user_tables u, dba_tablespaces t " + "\r\n" +
+                         "                             where u.table_name = :tab and u.tablespace_name = :tabspace " + "\r\n" +
                          "                                   and u.tablespace_name = t.tablespace_name";
 
             OracleCommand cmd = new OracleCommand(SQL, _connection);
             cmd.Parameters.AddWithValue("tab", tab.ToUpper());
-            cmd.Parameters.AddWithValue("ownr", ownr.ToUpper());
+            cmd.Parameters.AddWithValue("tabspace", ownr.ToUpper());
             long size = 0;
             try
             {
@@ -184,7 +185,7 @@ namespace Database_Storage_Analyzer
                 object r = cmd.ExecuteScalar();
                 size = Convert.ToInt64(r);
             }
-            catch //mayhaps there is no value?
+            catch (InvalidCastException) //mayhaps there is no value?
             {
                 return 0;
             }
@@ -285,8 +286,9 @@ namespace Database_Storage_Analyzer
             string RS = "";
             
 
-            // SAMPLE takes a percent of the rows, and SampleSize gives a fraction.
-            string SQL = "select * from " + table + " SAMPLE(" + percentage * 100 + ")";
+            // SAMPLE takes a percent of the rows, and SampleSize gives a fraction. The part before the
+            // dot is the tablespace, so the table is named alone, as one of the user's own.
+            string SQL = "select * from " + SplitOnSchema(table, '.')[1] + " SAMPLE(" + (percentage * 100).ToString(CultureInfo.InvariantCulture) + ")";
 
 
             OracleCommand cmd = new OracleCommand(SQL, _connection);
@@ -321,7 +323,7 @@ namespace Database_Storage_Analyzer
 
             // The shuffle happens inside the subquery and rownum outside it, so the limit picks
             // from an already random order. This sorts the whole table on every call.
-            string SQL = "select * from (select * from " + table + " order by dbms_random.value) where (rownum <= " + sampleSize + ")";
+            string SQL = "select * from (select * from " + SplitOnSchema(table, '.')[1] + " order by dbms_random.value) where (rownum <= " + sampleSize + ")";
 
             OracleCommand cmd = new OracleCommand(SQL, _connection);
 
@@ -343,7 +345,7 @@ namespace Database_Storage_Analyzer
             return toReturn;
         }
 
-        //Returns the size of a sample for a specific table, table should be passed in the form schema.name
+        //Returns the size of a sample for a specific table, table should be passed in the form tablespace.name
         //Base Case:
         const double INITIAL_SAMPLE_PERCENTAGE = 0.3;
         //CHANGED for 30% only, and a constant returned
@@ -469,7 +471,7 @@ namespace Database_Storage_Analyzer
             // This drops the last three characters, the " MB" suffix, before scaling by 1024²; for
             // example, "1024.00 MB" becomes 1,073,741,824.
             n = n.Remove(n.Length - 3, 3);
-            double conv = double.Parse(n) * 1024 * 1024; // In bytes!!!!
+            double conv = double.Parse(n, CultureInfo.InvariantCulture) * 1024 * 1024; // In bytes!!!!
 
             rd.Close();
 

@@ -38,7 +38,7 @@ namespace Database_Storage_Analyzer.Tests
                 Assert.Empty(wizard.Dialogs);
                 Assert.Equal("Connected to ANALYZER_TEST", wizard.Get<ToolStripStatusLabel>("statusLabel").Text);
                 Assert.Equal("Analysis and Report Options", wizard.Page);
-                Assert.Equal("5", wizard.Text("tablesNumberLabel"));
+                Assert.Equal("4", wizard.Text("tablesNumberLabel"));
                 long size = Convert.ToInt64(TestDatabase.Scalar("SELECT pg_database_size(current_database())"));
                 Assert.Equal(wizard.Call("BytesToWords", size), wizard.Text("dbsizeLabel"));
             }
@@ -67,12 +67,12 @@ namespace Database_Storage_Analyzer.Tests
                 ConnectOracle(wizard, TestDatabase.Password);
                 AnalysisTests.Analyze(wizard, 0);
                 long pages = Convert.ToInt64(TestDatabase.Scalar("SELECT relpages FROM pg_class WHERE relname = 'notes'"));
-                object[] notes = AnalysisTests.Row(wizard, "PUBLIC.NOTES");
+                object[] notes = AnalysisTests.Row(wizard, "PG_DEFAULT.NOTES");
                 Assert.Equal((int)(pages * 8192 / 1024), notes[1]);
                 Assert.InRange((int)notes[2], 1, 99);
                 Assert.Equal(true, notes[5]);
-                Assert.Equal(new object[] { "PUBLIC.FRESH", 0, 0, 0, 0, false }, AnalysisTests.Row(wizard, "PUBLIC.FRESH"));
-                Assert.Equal("5", wizard.Text("analysisTables"));
+                Assert.Equal(new object[] { "PG_DEFAULT.FRESH", 0, 0, 0, 0, false }, AnalysisTests.Row(wizard, "PG_DEFAULT.FRESH"));
+                Assert.Equal("4", wizard.Text("analysisTables"));
 
                 wizard.Raise("analysisNext_Click");
                 wizard.Raise("backupNext_Click");
@@ -86,25 +86,29 @@ namespace Database_Storage_Analyzer.Tests
             Oracle oracle = Connect();
             long rows = Convert.ToInt64(TestDatabase.Scalar("SELECT reltuples FROM pg_class WHERE relname = 'notes'"));
             long width = Convert.ToInt64(TestDatabase.Scalar("SELECT sum(avg_width) FROM pg_stats WHERE tablename = 'notes'"));
-            Assert.Equal(rows * width + 10, oracle.TableDataSize("PUBLIC.NOTES"));
-            Assert.Equal(10, oracle.TableDataSize("PUBLIC.FRESH"));
-            Assert.Equal(0, oracle.TableReservedSize("PUBLIC.FRESH"));
+            long pages = Convert.ToInt64(TestDatabase.Scalar("SELECT relpages FROM pg_class WHERE relname = 'notes'"));
+            Assert.Equal(rows * width + 10, oracle.TableDataSize("PG_DEFAULT.NOTES"));
+            Assert.Equal(pages * 8192, oracle.TableReservedSize("PG_DEFAULT.NOTES"));
+            Assert.Equal(10, oracle.TableDataSize("PG_DEFAULT.FRESH"));
+            Assert.Equal(0, oracle.TableReservedSize("PG_DEFAULT.FRESH"));
         }
 
         [Fact]
         public void SamplesTakeTheirShareOfTheRows()
         {
             Oracle oracle = Connect();
-            Assert.Equal(0.3, oracle.SampleSize("PUBLIC.CODES"));
+            Assert.Equal(0.3, oracle.SampleSize("PG_DEFAULT.CODES"));
             //About half of 2000 codes of 32 characters, two bytes a character.
-            Assert.InRange(oracle.RandomSample("PUBLIC.CODES", 0.5).Length, 850 * 64, 1150 * 64);
+            Assert.InRange(oracle.RandomSample("PG_DEFAULT.CODES", 0.5).Length, 850 * 64, 1150 * 64);
+            //An eighth, under a culture that writes 12.5 as 12,5.
+            SqlServerTests.WithDecimalComma(() => Assert.InRange(oracle.RandomSample("PG_DEFAULT.CODES", 0.125).Length, 180 * 64, 320 * 64));
         }
 
         [Fact]
         public void TopTablesPutTablesWithoutStatisticsFirstThenTheLargest()
         {
             Oracle oracle = Connect();
-            Assert.Equal(new List<string> { "PUBLIC.FRESH", "PUBLIC.NOTES", "SALES.LEDGER" }, oracle.TopTables(3));
+            Assert.Equal(new List<string> { "PG_DEFAULT.FRESH", "PG_DEFAULT.NOTES", "PG_DEFAULT.CODES" }, oracle.TopTables(3));
         }
     }
 }

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -18,6 +20,21 @@ namespace Database_Storage_Analyzer.Tests
             wizard.Get<TextBox>("password").Text = password;
             wizard.Get<ComboBox>("databases").Text = database;
             wizard.Raise("connectionNext_Click");
+        }
+
+        //Runs the action under a culture whose decimal separator is a comma.
+        internal static void WithDecimalComma(Action action)
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                action();
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         private static SQLServer Connect()
@@ -90,6 +107,7 @@ namespace Database_Storage_Analyzer.Tests
             SQLServer server = Connect();
             double megabytes = Math.Round(Convert.ToDouble(TestDatabase.Scalar("SELECT pg_database_size(current_database())")) / 1048576.0, 2);
             Assert.Equal((long)(megabytes * 1024 * 1024), server.DBSize());
+            WithDecimalComma(() => Assert.Equal((long)(megabytes * 1024 * 1024), server.DBSize()));
             long kilobytes = Convert.ToInt64(TestDatabase.Scalar("SELECT pg_total_relation_size('public.notes') / 1024"));
             Assert.Equal(kilobytes * 1024, server.TableReservedSize("[public].[notes]"));
             //The data is the table less its free space and visibility maps.
