@@ -2272,8 +2272,9 @@ namespace Database_Storage_Analyzer
             }
             totalSizeLbl.Text = BytesToWords(totalC * 1024);
             // Example: 20,000 KB compressing to 12,000 KB gives 40 %. With no recommended rows
-            // both sums are 0, and the double division gives NaN instead of throwing.
-            totalCpb = Math.Round((1.0 - ((double)totalCp / (double)totalC)) * 100.0, 2);
+            // both sums are 0, and the average stays 0.
+            if (totalC > 0)
+                totalCpb = Math.Round((1.0 - ((double)totalCp / (double)totalC)) * 100.0, 2);
             averageCompressionLbl.Text = totalCpb.ToString() + " %";
             compressedSizeLbl.Text = BytesToWords(totalCp * 1024);
             totalSavingsLbl.Text = BytesToWords((totalC - totalCp) * 1024);
@@ -2326,7 +2327,7 @@ namespace Database_Storage_Analyzer
             long totalSize = 0;
             long totalCompressed = 0;
 
-            // Reset here because backupNext_Click adds to it after each analysis.
+            // Reset here; FillStatistics sets it again once the analysis completes.
             totalTotal = 0;
 
             double highestPercentageReached = 0;
@@ -2421,7 +2422,9 @@ namespace Database_Storage_Analyzer
             topTables = 0;
             try
             {
-                // Previous results are cleared before the worker fills the table again.
+                // Previous results are cleared before the worker fills the table again. The grid is
+                // unbound first, as the worker adds the rows on its own thread.
+                DataGrid.DataSource = null;
                 dataSet.MainTable.Clear();
                 dataSet.DataSetName = "Analyzed Tables";
 
@@ -2631,9 +2634,8 @@ namespace Database_Storage_Analyzer
             // Dividing by 2^30 makes the chart show GB.
             PlotBackup((double)storage / 1073741824.0, (double)storageC / 1073741824.0, "Backup savings for ");
             // totalTotal already holds the table savings from FillStatistics. This adds the backup
-            // savings to give the report's combined figure.
-            totalTotal += storage - storageC;
-            reportTotalTotal = BytesToWords(totalTotal);
+            // savings to give the report's combined figure, once however often this page is passed.
+            reportTotalTotal = BytesToWords(totalTotal + storage - storageC);
             reportStorageCompressed = BytesToWords(storageC);
             reportStorageSavings = BytesToWords(storage - storageC);
             if (checkTape.Checked && checkDisk.Checked)
@@ -2714,7 +2716,7 @@ namespace Database_Storage_Analyzer
             CrystalDecisions.CrystalReports.Engine.FormulaFieldDefinition statistics = Executive_Report1.DataDefinition.FormulaFields["statistics"];
 
             statistics.Text = "'<p>Database type: <b>" + dataserver.Text + "</b>";
-            statistics.Text += "<p>Database: <b>" + databases.Text.ToUpper() + "</b><br>";
+            statistics.Text += "<p>Database: <b>" + databases.Text.ToUpper().Replace("'", "''") + "</b><br>";
             statistics.Text += "Host: <b>" + hostname.Text.ToUpper() + "</b><br>";
             statistics.Text += "User Tables: <b>" + tablesNumberLabel.Text + "</b></p>'";
 
@@ -2881,6 +2883,11 @@ namespace Database_Storage_Analyzer
         private void backgroundWorker1_RunWorkerCompleted(object sender,
             RunWorkerCompletedEventArgs e)
         {
+            // The options page is given back whether the run completed, failed or was cancelled.
+            progressBar1.Value = 0;
+            progressBar1.Visible = false;
+            optionsNext.Enabled = true;
+            optionsBack.Enabled = true;
             try
             {
                 // If DoWork threw or the run was cancelled, reading e.Result throws and the catch
@@ -2889,10 +2896,6 @@ namespace Database_Storage_Analyzer
                 FillStatistics(sizes[0], sizes[1]);
                 // The grid is bound only after the worker has finished adding rows.
                 DataGrid.DataSource = dataSet.MainTable;
-                progressBar1.Value = 0;
-                progressBar1.Visible = false;
-                optionsNext.Enabled = true;
-                optionsBack.Enabled = true;
                 OpenNextTab();
             }
             catch (Exception ex)

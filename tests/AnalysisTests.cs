@@ -85,6 +85,23 @@ namespace Database_Storage_Analyzer.Tests
             }
         }
 
+        [Fact]
+        public void AFailedAnalysisGivesBackTheOptionsPage()
+        {
+            using (Wizard wizard = new Wizard())
+            {
+                SqlServerTests.ConnectSqlServer(wizard, TestDatabase.Name, TestDatabase.Password);
+                wizard.Get<SQLServer>("sqls").Connection.Close();
+                wizard.Raise("optionsNext_Click");
+                wizard.WaitUntil(() => wizard.Dialogs.Count > 0);
+                Assert.StartsWith("Error: Error calculating statistics", wizard.Dialogs.Single());
+                Assert.Equal("Analysis and Report Options", wizard.Page);
+                Assert.False(wizard.Get<ProgressBar>("progressBar1").Visible);
+                Assert.True(wizard.Get<Button>("optionsNext").Enabled);
+                Assert.True(wizard.Get<Button>("optionsBack").Enabled);
+            }
+        }
+
         //Cancel is seen before the first table only; a cancelled run ends in the statistics' error.
         [Fact]
         public void CancelBeforeTheFirstTableStopsTheAnalysis()
@@ -213,6 +230,8 @@ namespace Database_Storage_Analyzer.Tests
                     long compressed = Convert.ToInt64(size * choice.Copies * (100.0 - rate) / 100.0);
                     Assert.Equal(new ArrayList { compressed / 1073741824.0, current }, wizard.Get<Super2D3dGraph>("backupChart").Series[0]);
                     Assert.Equal(Words(wizard, size * choice.Copies - compressed), wizard.Get<string>("reportStorageSavings"));
+                    long[] analyzed = wizard.Get<long[]>("sizes");
+                    Assert.Equal(Words(wizard, analyzed[0] - analyzed[1] + size * choice.Copies - compressed), wizard.Get<string>("reportTotalTotal"));
                     wizard.Raise("backupAnalysisBack_Click");
                     wizard.Raise("backupBack_Click");
                 }
