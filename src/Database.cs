@@ -97,18 +97,18 @@ namespace Database_Storage_Analyzer
             return Convert.ToInt64(ExecuteForSingleValue("SELECT SUM(bytes) FROM dba_data_files"));
         }
         //Returns the 'data' size of table, in bytes. 
-        public long TableSize(string table, string schema)
+        public long TableSize(string table, string tablespace)
         {
             /* 
                 "This table has a header, containing the row count, and the length of the content present in the file in this database block. [...] The rest of the block is free space. [...] So the accurate DATA size is actual number of rows x the average length of the content of each row + the row header." 
                 https://forums.oracle.com/forums/thread.jspa?threadID=1817607          
              */
-            int cols = numberOfRows(table,schema);
-            long avr = sumAvrageColumn(table,schema);
-            // cols is an int and avr is a long, so the product is computed as a long and cannot
+            int rows = numberOfRows(table,tablespace);
+            long rowLength = averageRowLength(table,tablespace);
+            // rows is an int and rowLength is a long, so the product is computed as a long and cannot
             // overflow int. For example, 1,000 rows of avg_row_len 120 give 120,010. If either
             // statistic is missing, that factor is 0 and the result is just 10.
-            long size = cols * avr + 10;
+            long size = rows * rowLength + 10;
             return size;
         }
         //Returns the number of rows in the table
@@ -133,8 +133,8 @@ namespace Database_Storage_Analyzer
             }
             
         }
-        //Returns the avrage ammount of space a column takes, returns this in bytes. DOESN't WORK IF TABLE HASN'T BEEN *OPTIMIZED* OR *ANALIZED* OR WHATEVER, check the numberOfRows function.
-        private long sumAvrageColumn(string table, string tabspace)
+        //Returns the avrage ammount of space a row takes, returns this in bytes. DOESN't WORK IF TABLE HASN'T BEEN *OPTIMIZED* OR *ANALIZED* OR WHATEVER, check the numberOfRows function.
+        private long averageRowLength(string table, string tabspace)
         {
             try
             {
@@ -155,16 +155,16 @@ namespace Database_Storage_Analyzer
         public long TableDataSize(string table)
         {
             string[] schema = SplitOnSchema(table, '.');
-            string ownr = schema[0];
+            string tablespace = schema[0];
             string tab = schema[1];
-            return TableSize(tab, ownr);
+            return TableSize(tab, tablespace);
         }
 
         //Returns the AllocatedSpace+unused size of a table
         public long TableReservedSize(string table)
         {
             string[] schema = SplitOnSchema(table, '.');
-            string ownr = schema[0];
+            string tablespace = schema[0];
             string tab = schema[1];
 
             // The size is (blocks + empty_blocks) × the tablespace block size; for example, (100 +
@@ -176,7 +176,7 @@ namespace Database_Storage_Analyzer
 
             OracleCommand cmd = new OracleCommand(SQL, _connection);
             cmd.Parameters.AddWithValue("tab", tab.ToUpper());
-            cmd.Parameters.AddWithValue("tabspace", ownr.ToUpper());
+            cmd.Parameters.AddWithValue("tabspace", tablespace.ToUpper());
             long size = 0;
             try
             {
@@ -197,10 +197,10 @@ namespace Database_Storage_Analyzer
         private long TableRowsCount(string table)
         {
             string[] schema = SplitOnSchema(table, '.');
-            string ownr = schema[0];
+            string tablespace = schema[0];
             string tab = schema[1];
 
-            return numberOfRows(tab, ownr);
+            return numberOfRows(tab, tablespace);
         }
 
         //Counts the number of tables in the database
@@ -227,11 +227,11 @@ namespace Database_Storage_Analyzer
 
             while (dr.Read())
             {
-                string tingy = dr["table_name"].ToString();
-                string tingy2 = dr["tablespace_name"].ToString();
+                string tableName = dr["table_name"].ToString();
+                string tablespaceName = dr["tablespace_name"].ToString();
                 // Entries are built as tablespace.table, so the part before the dot, which other
                 // methods split off as "schema", is the tablespace name.
-                t.Add(tingy2+"."+tingy);
+                t.Add(tablespaceName+"."+tableName);
             }
 
             // The reader must be closed before the connection can run another command.
@@ -266,9 +266,9 @@ namespace Database_Storage_Analyzer
 
             while (dr.Read())
             {
-                string tingy = dr["table_name"].ToString();
-                string tingy2 = dr["tablespace_name"].ToString();
-                t.Add(tingy2 + "." + tingy);
+                string tableName = dr["table_name"].ToString();
+                string tablespaceName = dr["tablespace_name"].ToString();
+                t.Add(tablespaceName + "." + tableName);
             }
 
             dr.Close();
@@ -547,9 +547,9 @@ namespace Database_Storage_Analyzer
 
             // The " KB" suffix is removed before parsing, so "8 KB" becomes 8 and then 8,192
             // bytes.
-            long tryConv = (long)double.Parse(n.Replace(" KB", ""));
+            long kilobytes = (long)double.Parse(n.Replace(" KB", ""));
 
-            return tryConv * 1024;
+            return kilobytes * 1024;
         }
 
         //Returns the allocated+unused size, in bytes, of the given table
@@ -565,9 +565,9 @@ namespace Database_Storage_Analyzer
             rd.Close();
 
             // Same conversion as TableDataSize, applied to the reserved column.
-            long tryConv = (long)double.Parse(n.Replace(" KB", ""));
+            long kilobytes = (long)double.Parse(n.Replace(" KB", ""));
 
-            return tryConv * 1024;
+            return kilobytes * 1024;
         }
 
         //Returns the number of tables in the database
