@@ -26,6 +26,9 @@ namespace Database_Storage_Analyzer
                 return _error;
             }
         }
+
+        //The share of a table's rows that SampleSize gives while it comes to no more than 100 KB.
+        protected const double INITIAL_SAMPLE_PERCENTAGE = 0.3;
     }
 
     //Implementation of the IDatabase interface using Oracle commands
@@ -108,8 +111,7 @@ namespace Database_Storage_Analyzer
             // rows is an int and rowLength is a long, so the product is computed as a long and cannot
             // overflow int. For example, 1,000 rows of avg_row_len 120 give 120,010. If either
             // statistic is missing, that factor is 0 and the result is just 10.
-            long size = rows * rowLength + 10;
-            return size;
+            return rows * rowLength + 10;
         }
         //Returns the number of rows in the table
         private int numberOfRows(string table, string tabspace)
@@ -177,19 +179,16 @@ namespace Database_Storage_Analyzer
             OracleCommand cmd = new OracleCommand(SQL, _connection);
             cmd.Parameters.AddWithValue("tab", tab.ToUpper());
             cmd.Parameters.AddWithValue("tabspace", tablespace.ToUpper());
-            long size = 0;
             try
             {
                 // If the statistics are NULL, converting the DBNull throws, and the method returns
                 // 0.
-                object r = cmd.ExecuteScalar();
-                size = Convert.ToInt64(r);
+                return Convert.ToInt64(cmd.ExecuteScalar());
             }
             catch (InvalidCastException) //mayhaps there is no value?
             {
                 return 0;
             }
-            return size;          
 
         }
 
@@ -310,9 +309,7 @@ namespace Database_Storage_Analyzer
 
             // UnicodeEncoding is UTF-16, so the array holds two bytes per character. Sizes derived
             // from it count bytes in that encoding, not in the database.
-            byte[] toReturn = new UnicodeEncoding().GetBytes(RS);
-
-            return toReturn;
+            return new UnicodeEncoding().GetBytes(RS);
         }
 
         //Generates a new sample with a ABSOLUTE number of rows:
@@ -340,21 +337,17 @@ namespace Database_Storage_Analyzer
 
             dr.Close();
 
-            byte[] toReturn = new UnicodeEncoding().GetBytes(RS);
-
-            return toReturn;
+            return new UnicodeEncoding().GetBytes(RS);
         }
 
         //Returns the size of a sample for a specific table, table should be passed in the form tablespace.name
-        //Base Case:
-        const double INITIAL_SAMPLE_PERCENTAGE = 0.3;
         //CHANGED for 30% only, and a constant returned
         public double SampleSize(string table)
         {
             // The literal 10 is an int, so this calls the absolute-count overload and samples ten
             // rows, not ten percent. Dividing the byte length by 10 gives bytes per row; for
             // example, 2,000 bytes gives a rowSize of 200.
-            long rowSize = (long)RandomSample(table, 10).Length / 10;
+            long rowSize = RandomSample(table, 10).Length / 10;
 
             //Get's the number of rows in the user's table          
             long nrows = TableRowsCount(table);
@@ -697,8 +690,7 @@ namespace Database_Storage_Analyzer
             SqlDataReader rd = cmd.ExecuteReader();
             rd.Read();
             // Convert.ToInt64 accepts the surrounding whitespace that this column may carry.
-            string r = rd["rows"].ToString();
-            long result = Convert.ToInt64(r);
+            long result = Convert.ToInt64(rd["rows"].ToString());
             rd.Close();
             return result;
 
@@ -709,21 +701,21 @@ namespace Database_Storage_Analyzer
         public double SampleSize(string table)
         {
             //Get the bytes per row
-            long rowSize = (long)RandomSample(table, 10).Length / 10;
+            long rowSize = RandomSample(table, 10).Length / 10;
 
             //Get the total number of rows
             long nrows = TableRowsCount(table);            
 
           
             //Minimun total size if we download using the 30% limit per table
-            long totalSizeMinim = Convert.ToInt64(0.3 * nrows * rowSize);
+            long totalSizeMinim = Convert.ToInt64(INITIAL_SAMPLE_PERCENTAGE * nrows * rowSize);
 
             //Should no rows be returned, or should the size not be enough, return 0:
             if (nrows == 0 || rowSize == 0)
                 return 0;
             //If 30% gives us enough size, return 30%
             if (totalSizeMinim <= 102400)
-                return 0.3;
+                return INITIAL_SAMPLE_PERCENTAGE;
             //Else, try to find the correct %
             else
                 return ((double)102400 / rowSize / nrows);           
@@ -761,9 +753,7 @@ namespace Database_Storage_Analyzer
             dr.Close();
 
             //Return it
-            byte[] toReturn = new UnicodeEncoding().GetBytes(RS);
-
-            return toReturn;
+            return new UnicodeEncoding().GetBytes(RS);
         }
 
 
@@ -817,9 +807,7 @@ namespace Database_Storage_Analyzer
             dr.Close();
 
             //Return it
-            byte[] toReturn = new UnicodeEncoding().GetBytes(RS);
-
-            return toReturn;
+            return new UnicodeEncoding().GetBytes(RS);
         }
     }
 }
