@@ -2005,7 +2005,7 @@ namespace Database_Storage_Analyzer
         private void PlotPie(double compRatio, string title)
         {
             // create a series with two points
-            ArrayList[] pointS = new ArrayList[1];
+            ArrayList[] series = new ArrayList[1];
 
             // creategroups of items and legend
             string[] items = { "Yes", "" };
@@ -2014,10 +2014,10 @@ namespace Database_Storage_Analyzer
             string[] legend = {"DB2", "Extra in use"};
 
             // add the values
-            pointS[0] = new ArrayList();
+            series[0] = new ArrayList();
             // compRatio is a percent (0–100), so the two slices always sum to 100.
-            pointS[0].Add(100.0 - compRatio);
-            pointS[0].Add(compRatio);
+            series[0].Add(100.0 - compRatio);
+            series[0].Add(compRatio);
 
             // create the fill style series
             ArrayList[] fill = new ArrayList[1];
@@ -2036,7 +2036,7 @@ namespace Database_Storage_Analyzer
             analysisChart.LegendText = "Space for Data";
             analysisChart.DataTableBackColor = Color.Wheat;
             analysisChart.DataTableText = "Data space (%)";
-            analysisChart.Series = pointS;
+            analysisChart.Series = series;
             analysisChart.Style = STYLE2D3D.PieChart;
             analysisChart.AutoRefresh = true;
         }
@@ -2044,7 +2044,7 @@ namespace Database_Storage_Analyzer
         private void PlotBackup(double current, double compressed, string title)
         {
             // create a series with two points
-            ArrayList[] pointS = new ArrayList[1];
+            ArrayList[] series = new ArrayList[1];
 
             // creategroups of items and legend
             string[] items = { "Yes", "" };
@@ -2053,10 +2053,10 @@ namespace Database_Storage_Analyzer
             string[] legend = { "DB2", "Current" };
             
             // add the values
-            pointS[0] = new ArrayList();
+            series[0] = new ArrayList();
             // Compressed first, then current, matching the order of the two legend entries.
-            pointS[0].Add(compressed);
-            pointS[0].Add(current);
+            series[0].Add(compressed);
+            series[0].Add(current);
 
             // create the fill style series
             ArrayList[] fill = new ArrayList[1];
@@ -2081,7 +2081,7 @@ namespace Database_Storage_Analyzer
             backupChart.LegendText = "Backups";
             backupChart.DataTableBackColor = Color.Wheat;
             backupChart.DataTableText = "Backups space (in GB)";
-            backupChart.Series = pointS;
+            backupChart.Series = series;
             backupChart.Style = STYLE2D3D.Barchart;
             backupChart.AutoRefresh = true;
         }
@@ -2258,27 +2258,27 @@ namespace Database_Storage_Analyzer
             string querytext = "Recommended = true";
             DataRow[] query = dataSet.MainTable.Select(querytext);
 
-            long totalC = 0;
-            long totalCp = 0;
-            double totalCpb = 0;
+            long recommendedSize = 0;
+            long recommendedCompressed = 0;
+            double averageCompression = 0;
 
-            int totalR = query.Length;
+            int recommendedCount = query.Length;
 
             foreach (DataRow r in query)
             {
                 // Row sizes are in KB, hence the × 1024 before BytesToWords below.
-                totalC += Convert.ToInt64(r["Current Size (KB)"]);
-                totalCp += Convert.ToInt64(r["Compressed Size (KB)"]);
+                recommendedSize += Convert.ToInt64(r["Current Size (KB)"]);
+                recommendedCompressed += Convert.ToInt64(r["Compressed Size (KB)"]);
             }
-            totalSizeLbl.Text = BytesToWords(totalC * 1024);
+            totalSizeLbl.Text = BytesToWords(recommendedSize * 1024);
             // Example: 20,000 KB compressing to 12,000 KB gives 40 %. With no recommended rows
             // both sums are 0, and the average stays 0.
-            if (totalC > 0)
-                totalCpb = Math.Round((1.0 - ((double)totalCp / (double)totalC)) * 100.0, 2);
-            averageCompressionLbl.Text = totalCpb.ToString() + " %";
-            compressedSizeLbl.Text = BytesToWords(totalCp * 1024);
-            totalSavingsLbl.Text = BytesToWords((totalC - totalCp) * 1024);
-            totalRecommendedLbl.Text = totalR.ToString();
+            if (recommendedSize > 0)
+                averageCompression = Math.Round((1.0 - ((double)recommendedCompressed / (double)recommendedSize)) * 100.0, 2);
+            averageCompressionLbl.Text = averageCompression.ToString() + " %";
+            compressedSizeLbl.Text = BytesToWords(recommendedCompressed * 1024);
+            totalSavingsLbl.Text = BytesToWords((recommendedSize - recommendedCompressed) * 1024);
+            totalRecommendedLbl.Text = recommendedCount.ToString();
 
             // Report calculations.
             reportTotalSize = BytesToWords(totalSize);
@@ -2583,42 +2583,42 @@ namespace Database_Storage_Analyzer
         {
             OpenNextTab();
             double RetentionMonths = (double)retention.Value;
-            double method = 1;
-            // method is backups per month. "Monthly" and any other text fall through to 1.
+            double backupsPerMonth = 1;
+            // "Monthly" and any other text fall through to 1.
             switch (frequency.Text)
             {
                 case "Daily":
-                    method = 30;
+                    backupsPerMonth = 30;
                     break;
                 case "Weekly":
-                    method = 4.5;
+                    backupsPerMonth = 4.5;
                     break;
                 case "Biweekly":
-                    method = 2.25;
+                    backupsPerMonth = 2.25;
                     break;
                 default:
-                    method = 1;
+                    backupsPerMonth = 1;
                     break;
             }
             // Number of backup copies kept: months × backups per month, rounded by Convert.ToInt64
             // (ties go to even). Example: 3 months weekly = 13.5, which becomes 14; with both disk
             // and tape checked it becomes 28.
-            long type = Convert.ToInt64(RetentionMonths * method);
+            long copies = Convert.ToInt64(RetentionMonths * backupsPerMonth);
             if (checkDisk.Checked && checkTape.Checked)
-                type *= 2;
+                copies *= 2;
             else if (checkDisk.Checked == false && checkTape.Checked == false)
-                type = 0;
+                copies = 0;
 
             backupAdvice.Text = "Despite the decreasing costs, storage continues to be a significant part of the overall IT budget, usually second only to human costs. As such, any opportunity to reduce these costs is one worth exploring.";
 
             long storage = 0;
             if (dataserver.Text == "SQL Server")
             {
-                storage = sqls.DBSize() * type;
+                storage = sqls.DBSize() * copies;
             }
             else if (dataserver.Text == "Oracle")
             {
-                storage = oracle.DBSize() * type;
+                storage = oracle.DBSize() * copies;
             }
             reportStorageSize = BytesToWords(storage);
             backupAdvice.Text += " You are currently using " + reportStorageSize + " of space for backups.";
@@ -2626,8 +2626,8 @@ namespace Database_Storage_Analyzer
             // analysisCompression holds the "p"-formatted rate from FillStatistics. This drops the
             // trailing percent sign, so parsing relies on that sign being the last character in
             // the current culture. "0%" leaves "0".
-            string test = analysisCompression.Text.Remove(analysisCompression.Text.Length - 1);
-            double compressionRate = Convert.ToDouble(test);
+            string rateText = analysisCompression.Text.Remove(analysisCompression.Text.Length - 1);
+            double compressionRate = Convert.ToDouble(rateText);
             // Backup size after compression at the table rate. Example: 10 GB at 40 leaves 6 GB.
             long storageC = Convert.ToInt64(storage * (100.0 - compressionRate) / 100.0);
 
@@ -2641,7 +2641,7 @@ namespace Database_Storage_Analyzer
             if (checkTape.Checked && checkDisk.Checked)
             {
                 backupAdvice.Text += " You're using Tape and Disk as a mean to backup and protect your data. ";
-                backupAdvice.Text += "Using DB2 9 compression facility you can save " + test + "%, delaying disk purchases, or improving the availability through more frequent backups while still using the same amount of space.";
+                backupAdvice.Text += "Using DB2 9 compression facility you can save " + rateText + "%, delaying disk purchases, or improving the availability through more frequent backups while still using the same amount of space.";
                 backupPicture.Image = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("Database_Storage_Analyzer.diskstapes.jpg"));
             }
             else if (!checkTape.Checked && !checkDisk.Checked)
@@ -2653,13 +2653,13 @@ namespace Database_Storage_Analyzer
             else if (checkTape.Checked)
             {
                 backupAdvice.Text += " You're using Tape as a mean to backup and protect your data. ";
-                backupAdvice.Text += "Using DB2 9 compression facility you could save " + test + "% or even use disk rather than tape. This will save you time to backup and restore data providing high availability and lowered costs.";
+                backupAdvice.Text += "Using DB2 9 compression facility you could save " + rateText + "% or even use disk rather than tape. This will save you time to backup and restore data providing high availability and lowered costs.";
                 backupPicture.Image = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("Database_Storage_Analyzer.tapes.jpg"));
             }
             else
             {
                 backupAdvice.Text += " You're using Disk as a mean to backup and protect your data. ";
-                backupAdvice.Text += "Using DB2 9 compression facility you can save " + test + "%, delaying disk purchases, or improving the availability through more frequent backups while still using the same amount of space.";
+                backupAdvice.Text += "Using DB2 9 compression facility you can save " + rateText + "%, delaying disk purchases, or improving the availability through more frequent backups while still using the same amount of space.";
                 backupPicture.Image = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("Database_Storage_Analyzer.disks.jpg"));
             }
 
