@@ -1913,15 +1913,14 @@ namespace Database_Storage_Analyzer
         /// </summary>
         private double CompressionRate(long reservedSize, long dataSize, byte[] sample)
         {
-            byte[] uncomp = sample;
             byte[] comp = CompressBytes(sample);
             // This is computed before the empty check. An empty sample gives 0/0 = NaN here, but
             // that is never returned because the else branch yields 0.
-            double rate = (double)comp.Length / (double)uncomp.Length;
-            if(uncomp.Length > 0)
+            double rate = (double)comp.Length / sample.Length;
+            if(sample.Length > 0)
             {
                 // A sample that grows under GZip counts as no saving rather than a negative one.
-                if (comp.Length <= uncomp.Length)
+                if (comp.Length <= sample.Length)
                 {
                     // Only the stored data shrinks. The unused reserved space (reserved minus
                     // data) is counted at full size. Example: reserved 1000, data 800, rate 0.5
@@ -2019,10 +2018,6 @@ namespace Database_Storage_Analyzer
             series[0].Add(100.0 - compRatio);
             series[0].Add(compRatio);
 
-            // create the fill style series
-            ArrayList[] fill = new ArrayList[1];
-            fill[0] = new ArrayList();
-
             // draw de control
             analysisChart.Title = title + databaseLabel.Text;
             analysisChart.LicenseeIdentifier = "YOUR_LICENSEE_ID";
@@ -2057,10 +2052,6 @@ namespace Database_Storage_Analyzer
             // Compressed first, then current, matching the order of the two legend entries.
             series[0].Add(compressed);
             series[0].Add(current);
-
-            // create the fill style series
-            ArrayList[] fill = new ArrayList[1];
-            fill[0] = new ArrayList();
 
             // draw de control
             backupChart.Title = title + databaseLabel.Text;
@@ -2246,7 +2237,7 @@ namespace Database_Storage_Analyzer
                 // Fraction saved over all analyzed tables, shown in percent form by the "p"
                 // format. backupNext_Click and Visualize_Click strip the last character to parse
                 // it back.
-                double compressionRate = 1 - ((double)totalCompressed / (double)totalSize);
+                double compressionRate = 1 - ((double)totalCompressed / totalSize);
                 analysisCompression.Text = compressionRate.ToString("p");
             }
             else
@@ -2274,7 +2265,7 @@ namespace Database_Storage_Analyzer
             // Example: 20,000 KB compressing to 12,000 KB gives 40 %. With no recommended rows
             // both sums are 0, and the average stays 0.
             if (recommendedSize > 0)
-                averageCompression = Math.Round((1.0 - ((double)recommendedCompressed / (double)recommendedSize)) * 100.0, 2);
+                averageCompression = Math.Round((1.0 - ((double)recommendedCompressed / recommendedSize)) * 100.0, 2);
             averageCompressionLbl.Text = averageCompression.ToString() + " %";
             compressedSizeLbl.Text = BytesToWords(recommendedCompressed * 1024);
             totalSavingsLbl.Text = BytesToWords((recommendedSize - recommendedCompressed) * 1024);
@@ -2313,8 +2304,7 @@ namespace Database_Storage_Analyzer
             if (worker.CancellationPending)
             {
                 e.Cancel = true;
-                long[] get = new long[2];
-                return get;
+                return new long[2];
             }
 
             long UncompressedKiloSize;
@@ -2345,7 +2335,7 @@ namespace Database_Storage_Analyzer
             {
                 //
                 // Report progress as a percentage of the total task.
-                percentComplete += ((1.0 / (double)tables.Count) * 100.0);
+                percentComplete += ((1.0 / tables.Count) * 100.0);
                 // Only rising whole percents are reported, so the progress bar never moves back.
                 if (percentComplete > highestPercentageReached)
                 {
@@ -2632,7 +2622,7 @@ namespace Database_Storage_Analyzer
             long storageC = Convert.ToInt64(storage * (100.0 - compressionRate) / 100.0);
 
             // Dividing by 2^30 makes the chart show GB.
-            PlotBackup((double)storage / 1073741824.0, (double)storageC / 1073741824.0, "Backup savings for ");
+            PlotBackup(storage / 1073741824.0, storageC / 1073741824.0, "Backup savings for ");
             // totalTotal already holds the table savings from FillStatistics. This adds the backup
             // savings to give the report's combined figure, once however often this page is passed.
             reportTotalTotal = BytesToWords(totalTotal + storage - storageC);
@@ -2740,8 +2730,7 @@ namespace Database_Storage_Analyzer
         {
             try
             {
-                int rowIndex = e.RowIndex;
-                DataGridViewRow dgw = DataGrid.Rows[rowIndex];
+                DataGridViewRow dgw = DataGrid.Rows[e.RowIndex];
                 // Cells are read by column index in the order AddMainTableRow writes them: name,
                 // current KB, rate %, compressed KB, savings KB, recommended.
                 string tablename = dgw.Cells[0].Value.ToString();
@@ -2853,8 +2842,7 @@ namespace Database_Storage_Analyzer
             {
                 try
                 {
-                    string _file = saveFileDialog1.FileName;
-                    DataTableToCSV(this.dataSet.MainTable, _file);
+                    DataTableToCSV(this.dataSet.MainTable, saveFileDialog1.FileName);
                     MessageBox.Show("The tables information has been exported.", "Confirmation", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 catch (Exception er)
