@@ -11,7 +11,8 @@ using Xunit;
 
 namespace Database_Storage_Analyzer.Tests
 {
-    //Jobs 8 to 14 on SQL Server through its stand-in, and the rules the results rest on.
+    //From the analysis to the executive report on SQL Server through its stand-in, and the rules the
+    //results rest on.
     [Collection("database")]
     public class AnalysisTests
     {

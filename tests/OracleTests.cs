@@ -5,8 +5,8 @@ using Xunit;
 
 namespace Database_Storage_Analyzer.Tests
 {
-    //Jobs 7 and 8 on Oracle, through the OracleClient stand-in; the service name is the PostgreSQL
-    //database and the port PostgreSQL's.
+    //Connecting and analyzing on Oracle, through the OracleClient stand-in; the service name is the
+    //PostgreSQL database and the port PostgreSQL's.
     [Collection("database")]
     public class OracleTests
     {

@@ -8,7 +8,8 @@ using Xunit;
 
 namespace Database_Storage_Analyzer.Tests
 {
-    //Jobs 5 and 6: SQL Server through the TDS stand-in, and the sizes and samples the analysis rests on.
+    //The database list and connecting on SQL Server through the TDS stand-in, and the sizes and samples
+    //the analysis rests on.
     [Collection("database")]
     public class SqlServerTests
     {

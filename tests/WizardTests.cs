@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Database_Storage_Analyzer.Tests
 {
-    //Jobs 1 to 4: the pages that need no database.
+    //Start, navigation, About you and the connection settings: the pages that need no database.
     public class WizardTests
     {
         [Fact]
